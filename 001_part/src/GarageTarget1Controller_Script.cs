@@ -1,0 +1,16 @@
+using System;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+[Serializable]
+public class GarageTarget1Controller_Script : MonoBehaviour
+{
+	/// <summary>
+	/// Any collision stops the car and unlocks car switching.
+	/// </summary>
+	public virtual void OnCollisionEnter(Collision other)
+	{
+		GarageCar_Script.freezeCar = true;
+		GarageController_Script.isNotDisableFunction = true;
+	}
+}
