@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class PlayerCar_Script : MonoBehaviour
+{
+	[NonSerialized]
+	public static bool disableControls;
+}
