@@ -54,6 +54,8 @@ public class GarageController_Script : MonoBehaviour
 		// Next and Previous stay blocked until GarageTarget1Controller_Script reports that the car
 		// arrived.
 		isNotDisableFunction = false;
+		// A hit on target 2 from an earlier visit must not hide a car in this one.
+		GarageTarget2Controller_Script1.setTriggerOFF = false;
 	}
 
 	/// <summary>
