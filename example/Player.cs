@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -180,11 +181,12 @@ public class Player
 	// Calls a script's method by name while its object is active.
 	private static object Send(MonoBehaviour script, string method, params object[] args)
 	{
-		if (!script.gameObject.activeSelf || script.GetType().GetMethod(method) == null)
+		MethodInfo found = script.GetType().GetMethod(method);
+		if (!script.gameObject.activeSelf || found == null)
 		{
 			return null;
 		}
-		return Try(() => script.GetType().GetMethod(method).Invoke(script, args));
+		return Try(() => found.Invoke(script, args));
 	}
 
 	// An exception that a script throws is printed, as Unity logs it, and the frame goes on.
