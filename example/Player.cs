@@ -71,8 +71,13 @@ public class Player
 			Frame();
 			break;
 		case "key":
-			Input.held.Add((KeyCode)Enum.Parse(typeof(KeyCode), rest));
-			Frame();
+			// The key goes down on the first frame and stays held for the frames given, one if none.
+			Input.down.Add((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
+			for (int i = words.Length > 2 ? int.Parse(words[2]) : 1; i > 0; i--)
+			{
+				Input.held.Add((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
+				Frame();
+			}
 			break;
 		case "hit":
 			GameObject struck = GameObject.Find(rest);
@@ -121,7 +126,7 @@ public class Player
 			Load(rest);
 			break;
 		default:
-			Console.WriteLine("commands: frames N, click X Y, key Escape, hit NAME, wheels L R, car, show, screen W H, prefs, pref KEY VALUE, load SCENE");
+			Console.WriteLine("commands: frames N, click X Y, key Escape [N], hit NAME, wheels L R, car, show, screen W H, prefs, pref KEY VALUE, load SCENE");
 			break;
 		}
 	}
@@ -154,6 +159,7 @@ public class Player
 		}
 		Input.tap = null;
 		Input.held.Clear();
+		Input.down.Clear();
 		if (Application.requestedLevel != null)
 		{
 			Load(Application.requestedLevel);

@@ -350,14 +350,22 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		// The frame's tap, in screen points from the top left as GUI rects are, and the keys held.
+		// The frame's tap, in screen points from the top left as GUI rects are, the keys held, and
+		// the keys that went down on this frame.
 		public static Vector3? tap;
 
 		public static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
 
+		public static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
+
 		public static bool GetKey(KeyCode key)
 		{
 			return held.Contains(key);
+		}
+
+		public static bool GetKeyDown(KeyCode key)
+		{
+			return down.Contains(key);
 		}
 	}
 

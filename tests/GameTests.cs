@@ -56,7 +56,8 @@ public class GameTests
 	[Fact]
 	public void MainMenu_EscapeShowsTheQuitPrompt_NoClosesIt_YesQuits()
 	{
-		Do("frames 2", "key Escape");
+		// Held over two frames, Escape still opens the prompt once.
+		Do("frames 2", "key Escape 2");
 		Assert.Contains("picture (0, 0, 1024, 768) quitBG", Do("show"));
 		Do("click 650 550", "frames 1");
 		Assert.DoesNotContain("quitBG", Do("show"));

@@ -52,9 +52,9 @@ public class MainMenuController_Script : MonoBehaviour
 	public virtual void Update()
 	{
 		bool flag = true;
-		// GetKey is true on every frame the key is held, so a long press flips the quit prompt on
-		// and off again.
-		if (Input.GetKey(KeyCode.Escape))
+		// GetKeyDown is true only on the frame the key goes down, so one press flips the quit prompt
+		// once however long it is held.
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			if (!quit)
 			{
@@ -111,9 +111,7 @@ public class MainMenuController_Script : MonoBehaviour
 		}
 		else if (quit == flag)
 		{
-			// This rectangle uses raw screen size inside the scaled matrix, so the background is
-			// scaled twice on screens other than 1024 by 768.
-			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), quitBG);
+			GUI.DrawTexture(new Rect(0f, 0f, 1024f, 768f), quitBG);
 			if (GUI.Button(new Rect(100f, 500f, 100f, 100f), string.Empty, yes))
 			{
 				Application.Quit();
