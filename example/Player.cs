@@ -72,10 +72,11 @@ public class Player
 			break;
 		case "key":
 			// The key goes down on the first frame and stays held for the frames given, one if none.
-			Input.down.Add((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
+			KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), words[1]);
+			Input.down.Add(key);
 			for (int i = words.Length > 2 ? int.Parse(words[2]) : 1; i > 0; i--)
 			{
-				Input.held.Add((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
+				Input.held.Add(key);
 				Frame();
 			}
 			break;
