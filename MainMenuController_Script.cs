@@ -51,7 +51,6 @@ public class MainMenuController_Script : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// GetKeyDown is true only on the frame the key goes down, so one press flips the quit prompt
 		// once however long it is held.
 		if (Input.GetKeyDown(KeyCode.Escape))
@@ -60,7 +59,7 @@ public class MainMenuController_Script : MonoBehaviour
 			{
 				quit = true;
 			}
-			else if (quit == flag)
+			else
 			{
 				quit = false;
 			}
@@ -74,7 +73,6 @@ public class MainMenuController_Script : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		scale.x = (float)Screen.width / originalWidth;
 		scale.y = (float)Screen.height / originalHeight;
 		scale.z = 1f;
@@ -109,7 +107,7 @@ public class MainMenuController_Script : MonoBehaviour
 				}
 			}
 		}
-		else if (quit == flag)
+		else
 		{
 			GUI.DrawTexture(new Rect(0f, 0f, 1024f, 768f), quitBG);
 			if (GUI.Button(new Rect(100f, 500f, 100f, 100f), string.Empty, yes))
