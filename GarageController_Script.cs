@@ -90,8 +90,8 @@ public class GarageController_Script : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		scale.x = (float)Screen.width / originalWidth;
-		scale.y = (float)Screen.height / originalHeight;
+		scale.x = Screen.width / originalWidth;
+		scale.y = Screen.height / originalHeight;
 		scale.z = 1f;
 		Matrix4x4 matrix = GUI.matrix;
 		// Every rectangle is laid out for 1024 by 768 and scaled to the screen, and the old matrix

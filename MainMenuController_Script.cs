@@ -73,8 +73,8 @@ public class MainMenuController_Script : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		scale.x = (float)Screen.width / originalWidth;
-		scale.y = (float)Screen.height / originalHeight;
+		scale.x = Screen.width / originalWidth;
+		scale.y = Screen.height / originalHeight;
 		scale.z = 1f;
 		Matrix4x4 matrix = GUI.matrix;
 		GUI.skin = skin;
