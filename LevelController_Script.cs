@@ -89,7 +89,7 @@ public class LevelController_Script : MonoBehaviour
 		GUI.skin = skin;
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 		GUI.skin.label.fontSize = 30;
-		GUI.Box(new Rect(0f, 0f, 1024f, 768f), string.Empty, bgLayerStyle);
+		GUI.Box(new Rect(0f, 0f, originalWidth, originalHeight), string.Empty, bgLayerStyle);
 		// Level buttons are only live while no unlock hint is open, so a click can't pass through
 		// the popup.
 		if (!displayPopUp1 && !displayPopUp2 && !displayPopUp3)
@@ -161,7 +161,7 @@ public class LevelController_Script : MonoBehaviour
 		// disabled while any popup is shown.
 		if (displayPopUp1)
 		{
-			GUI.DrawTexture(new Rect(0f, 180f, 1024f, 384f), popUpBGTexture);
+			GUI.DrawTexture(new Rect(0f, 180f, originalWidth, 384f), popUpBGTexture);
 			GUI.Label(new Rect(350f, 340f, 300f, 500f), "To Unlock:\nCross Finish Line atleast 3rd in Level 1", labelStyle);
 			if (GUI.Button(new Rect(795f, 265f, 68f, 68f), string.Empty, crossButtonStyle))
 			{
@@ -170,7 +170,7 @@ public class LevelController_Script : MonoBehaviour
 		}
 		if (displayPopUp2)
 		{
-			GUI.DrawTexture(new Rect(0f, 180f, 1024f, 384f), popUpBGTexture);
+			GUI.DrawTexture(new Rect(0f, 180f, originalWidth, 384f), popUpBGTexture);
 			GUI.Label(new Rect(350f, 340f, 300f, 500f), "To Unlock:\nCross Finish Line atleast 2nd in Level 2", labelStyle);
 			if (GUI.Button(new Rect(795f, 265f, 68f, 68f), string.Empty, crossButtonStyle))
 			{
@@ -179,7 +179,7 @@ public class LevelController_Script : MonoBehaviour
 		}
 		if (displayPopUp3)
 		{
-			GUI.DrawTexture(new Rect(0f, 180f, 1024f, 384f), popUpBGTexture);
+			GUI.DrawTexture(new Rect(0f, 180f, originalWidth, 384f), popUpBGTexture);
 			GUI.Label(new Rect(350f, 340f, 300f, 500f), "To Unlock:\nCross Finish Line 1st in Level 3", labelStyle);
 			if (GUI.Button(new Rect(795f, 265f, 68f, 68f), string.Empty, crossButtonStyle))
 			{

@@ -80,7 +80,7 @@ public class MainMenuController_Script : MonoBehaviour
 		GUI.skin = skin;
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 		GUI.skin.label.fontSize = 30;
-		GUI.Box(new Rect(0f, 0f, 1024f, 768f), string.Empty, bgLayerStyle);
+		GUI.Box(new Rect(0f, 0f, originalWidth, originalHeight), string.Empty, bgLayerStyle);
 		if (!quit)
 		{
 			// On the first OnGUI pass the menu buttons are skipped, so they appear one frame late.
@@ -109,7 +109,7 @@ public class MainMenuController_Script : MonoBehaviour
 		}
 		else
 		{
-			GUI.DrawTexture(new Rect(0f, 0f, 1024f, 768f), quitBG);
+			GUI.DrawTexture(new Rect(0f, 0f, originalWidth, originalHeight), quitBG);
 			if (GUI.Button(new Rect(100f, 500f, 100f, 100f), string.Empty, yes))
 			{
 				Application.Quit();

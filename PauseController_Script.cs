@@ -73,7 +73,7 @@ public class PauseController_Script : MonoBehaviour
 			}
 			// Setting the time scale on every frame keeps the game stopped while the menu is open.
 			Time.timeScale = 0f;
-			GUI.Box(new Rect(0f, 0f, 1024f, 768f), string.Empty, bgLayerStyle);
+			GUI.Box(new Rect(0f, 0f, originalWidth, originalHeight), string.Empty, bgLayerStyle);
 			GUI.DrawTexture(new Rect(650f, 90f, 272f, 30f), pauseTexture);
 			if (GUI.Button(new Rect(500f, 130f, 458f, 82f), string.Empty, resumeButtonSyle))
 			{
