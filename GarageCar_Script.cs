@@ -76,16 +76,13 @@ public class GarageCar_Script : MonoBehaviour
 		if (EngineRPM >= MaxEngineRPM)
 		{
 			appropriateGear = CurrentGear;
-			int i = 0;
-			int length = GearRatio.Length;
-			while (i < length)
+			for (int i = 0; i < GearRatio.Length; i++)
 			{
 				if (FrontLeftWheel.rpm * GearRatio[i] < MaxEngineRPM)
 				{
 					appropriateGear = i;
 					break;
 				}
-				i++;
 			}
 			CurrentGear = appropriateGear;
 		}
@@ -95,16 +92,13 @@ public class GarageCar_Script : MonoBehaviour
 			return;
 		}
 		appropriateGear = CurrentGear;
-		int gearCount = GearRatio.Length;
-		int j = gearCount - 1;
-		while (j >= 0)
+		for (int j = GearRatio.Length - 1; j >= 0; j--)
 		{
 			if (FrontLeftWheel.rpm * GearRatio[j] > MinEngineRPM)
 			{
 				appropriateGear = j;
 				break;
 			}
-			j--;
 		}
 		CurrentGear = appropriateGear;
 	}
