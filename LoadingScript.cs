@@ -28,7 +28,6 @@ public class LoadingScript : MonoBehaviour
 		{
 			loadLevel = "gamePlayScene 4";
 		}
-		AsyncOperation async = Application.LoadLevelAsync(loadLevel);
-		yield return async;
+		yield return Application.LoadLevelAsync(loadLevel);
 	}
 }
